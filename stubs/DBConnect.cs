@@ -6,7 +6,7 @@ namespace Utilities
 {
     public class DBConnect
     {
-        private NpgsqlConnection connection = new NpgsqlConnection(System.Environment.GetEnvironmentVariable("BOOKLIBRARY_DB") ?? "Host=localhost;Username=postgres;Password=postgres;Database=booklibrary");
+        private NpgsqlConnection connection = new NpgsqlConnection("Host=localhost;Username=postgres;Password=postgres;Database=booklibrary");
 
         public DBConnect()
         {

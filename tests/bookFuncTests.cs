@@ -5,7 +5,7 @@ namespace BookLibrary.Tests
 {
     public class bookFuncTests
     {
-        private static readonly NpgsqlDataSource database = NpgsqlDataSource.Create(System.Environment.GetEnvironmentVariable("BOOKLIBRARY_DB") ?? "Host=localhost;Username=postgres;Password=postgres;Database=booklibrary");
+        private static readonly NpgsqlDataSource database = NpgsqlDataSource.Create("Host=localhost;Username=postgres;Password=postgres;Database=booklibrary");
 
         private static NpgsqlCommand Command(string sql, string ISBN)
         {
