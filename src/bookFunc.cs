@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace BookLibrary
 {
@@ -10,8 +11,14 @@ namespace BookLibrary
             double newPrice = 0;
             string safeISBN = EscapeSql(ISBN);
             Utilities.DBConnect dbConnect = new Utilities.DBConnect();
-            basePrice = double.Parse(dbConnect.GetDataSet("SELECT BasePrice FROM dbo.Books WHERE ISBN='" + safeISBN + "'").Tables[0].Rows[0][0].ToString());
-            dbConnect.CloseConnection();
+            try
+            {
+                basePrice = double.Parse(dbConnect.GetDataSet("SELECT BasePrice FROM dbo.Books WHERE ISBN='" + safeISBN + "'").Tables[0].Rows[0][0].ToString());
+            }
+            finally
+            {
+                dbConnect.CloseConnection();
+            }
 
             if(buyRent == "Buy")
             {
@@ -56,12 +63,12 @@ namespace BookLibrary
 
             if (buyRent == "Buy")
             {
-                query = "Update dbo.Books Set TotalQuantitySold = TotalQuantitySold + '"+ orderQty + "', TotalSales = TotalSales + '" + total + "' WHERE ISBN = '"+ safeISBN + "'";
+                query = "Update dbo.Books Set TotalQuantitySold = TotalQuantitySold + '"+ orderQty + "', TotalSales = TotalSales + '" + total.ToString(CultureInfo.InvariantCulture) + "' WHERE ISBN = '"+ safeISBN + "'";
                 dbConnect.DoUpdate(query);
             }
             else
             {
-                query = "Update dbo.Books Set TotalQuantityRented = TotalQuantityRented + '" + orderQty + "', TotalSales = TotalSales + '" + total + "' WHERE ISBN = '" + safeISBN + "'";
+                query = "Update dbo.Books Set TotalQuantityRented = TotalQuantityRented + '" + orderQty + "', TotalSales = TotalSales + '" + total.ToString(CultureInfo.InvariantCulture) + "' WHERE ISBN = '" + safeISBN + "'";
                 dbConnect.DoUpdate(query);
             }
 
